@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class menu_hanled : MonoBehaviour {
+	player_socers pScore;
+	save saves;
+
+	public GameObject sound ;
+	/// <summary>
+	/// Turns the menu sound object on or off from the saved mute flag; sound is on when there is no
+	/// save file.
+	/// </summary>
+	void Awake(){
+		saves = GetComponent<save>();
+		if (saves.read_socers () == null) {
+			pScore = new player_socers();
+		}else{
+			pScore = (player_socers)saves.read_socers()[0];
+		}
+
+		if (pScore.mute_sound) {
+			sound.SetActive(false);
+		}else{
+			sound.SetActive(true);
+		}
+	}
+}
