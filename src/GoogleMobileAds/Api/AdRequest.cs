@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// A request to load an ad, with no targeting.
+    /// </summary>
+    public class AdRequest
+    {
+    }
+}
