@@ -34,10 +34,9 @@ namespace UnityEngine
 		}
 
 		/// <summary>Takes an object and its children out of the scene, to be copied by Instantiate.</summary>
-		public static GameObject Prefab(GameObject g)
+		public static void Prefab(GameObject g)
 		{
 			scene.RemoveAll(o => o.IsIn(g));
-			return g;
 		}
 
 		public static void Step()
