@@ -86,11 +86,8 @@ public class game_hanled : MonoBehaviour {
 		bats.GetComponent<bat> ().set_hit_die (type_bat);
 	}
 
-	/// <summary>
-	/// Adds one per call whatever score_n is; game_play_again passes 0 and still ends up showing 1.
-	/// </summary>
 	public void add_score(int score_n){
-		numbe_score += 1;
+		numbe_score += score_n;
 		txtScore.GetComponent<Text> ().text = "Score:" + numbe_score;
 	}
 

@@ -95,7 +95,7 @@ public class LevelTests : GameTest
 		Assert.Equal((true, false), (Shown("game_over"), Shown("game_control")));
 		Assert.DoesNotContain("Interstitial ad", output.ToString());
 		Play("call game game_play_again");
-		Assert.Equal((false, 0f, "Score:1"), (Find<santa>("santa").is_die, Find<santa>("santa").transform.position.x, Find<Text>("score").text));
+		Assert.Equal((false, 0f, "Score:0"), (Find<santa>("santa").is_die, Find<santa>("santa").transform.position.x, Find<Text>("score").text));
 		Play("wait 8");
 		Assert.True(Find<santa>("santa").is_die);
 		Assert.Contains("Interstitial ad interstitial-ad-unit shown", output.ToString());
