@@ -127,6 +127,7 @@ public static class Host
 		(hanled.sound, hanled.btn_on_sound, hanled.btn_off_sound) = (sound, Make("btn_on_sound"), Make("btn_off_sound"));
 		(hanled.sound_bat_die, hanled.sound_bat_ghost_die, hanled.sound_success, hanled.sound_bk) = (audio("sound_bat_die"), audio("sound_bat_ghost_die"), audio("sound_success"), audio("sound_bk"));
 
+		Make("ground", 28, -4).AddComponent<BoxCollider2D>().size = new Vector2(120, 1);
 		GameObject player = Make("santa", 0, -3, "Player");
 		player.AddComponent<Rigidbody2D>();
 		player.AddComponent<CircleCollider2D>();

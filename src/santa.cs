@@ -110,8 +110,8 @@ public class santa : MonoBehaviour {
 		}
 	}
 	void FixedUpdate(){
-		// Casts 0.5 units upward from Santa's position.
-		inground = Physics2D.Raycast (transform.position, Vector2.up,0.5f);	
+		// Casts 0.5 units downward from Santa's position.
+		inground = Physics2D.Raycast (transform.position, Vector2.down,0.5f);	
 	}
 
 	/// <summary>

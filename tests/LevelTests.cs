@@ -102,13 +102,13 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void JumpKeyAndButtonLiftSantaWhoLandsAgain()
+	public void JumpKeyAndButtonLiftSantaOnlyFromTheGround()
 	{
 		Load(3);
 		Transform santa = GameObject.Find("santa").transform;
 		Play("key A", "wait 0.2", "key UpArrow", "wait 0.5");
 		Assert.True(santa.position.y > 0);
-		Play("wait 1.6");
+		Play("key UpArrow", "wait 1.6");
 		Assert.Equal(-3f, santa.position.y);
 		Play("click jump", "wait 0.5");
 		Assert.True(santa.position.y > 0);

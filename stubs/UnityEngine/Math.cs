@@ -14,7 +14,7 @@ namespace UnityEngine
 			this.y = y;
 		}
 
-		public static Vector2 up { get { return new Vector2(0, 1); } }
+		public static Vector2 down { get { return new Vector2(0, -1); } }
 		public float magnitude { get { return MathF.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's engine (UnityEngine), which can't run on this machine: 2D colliders, the
-// rigid body and the raycast that src/ calls, with circles as the only shape.
+// rigid body and the raycast that src/ calls. Circles are triggers; boxes are solid ground that only
+// the raycast sees.
 using System;
 using System.Linq;
 
@@ -12,6 +13,11 @@ namespace UnityEngine
 	public class CircleCollider2D : Collider2D
 	{
 		public float radius = 0.5f;
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size = new Vector2(1, 1);
 	}
 
 	public class Rigidbody2D : Component
@@ -49,7 +55,7 @@ namespace UnityEngine
 
 	public static class Physics2D
 	{
-		/// <summary>The first enabled collider that the segment meets, one that holds its origin included.</summary>
+		/// <summary>The first enabled collider that the segment enters; as with "Queries Start In Colliders" off, one that holds its origin is not hit.</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
 		{
 			direction = direction * (1 / direction.magnitude);
@@ -59,14 +65,32 @@ namespace UnityEngine
 				Vector2 toCentre = (Vector2)c.transform.position - origin;
 				float along = Math.Clamp(toCentre.x * direction.x + toCentre.y * direction.y, 0, distance);
 				float miss = (toCentre - direction * along).magnitude;
-				if (miss > c.radius) continue;
-				float entry = Math.Max(0, along - MathF.Sqrt(c.radius * c.radius - miss * miss));
+				if (miss > c.radius || toCentre.magnitude <= c.radius) continue;
+				float entry = along - MathF.Sqrt(c.radius * c.radius - miss * miss);
 				if (entry < nearest) {
 					nearest = entry;
 					hit.collider = c;
 				}
 			}
+			foreach (BoxCollider2D b in Engine.Live<BoxCollider2D>().Where(b => b.enabled)) {
+				Vector2 low = (Vector2)b.transform.position - b.size * 0.5f;
+				float entry = 0, exit = distance;
+				Slab(origin.x, direction.x, low.x, low.x + b.size.x, ref entry, ref exit);
+				Slab(origin.y, direction.y, low.y, low.y + b.size.y, ref entry, ref exit);
+				if (entry > 0 && entry <= exit && entry < nearest) {
+					nearest = entry;
+					hit.collider = b;
+				}
+			}
 			return hit;
+		}
+
+		/// <summary>Narrows the part of the ray that lies between low and high on one axis.</summary>
+		static void Slab(float origin, float direction, float low, float high, ref float entry, ref float exit)
+		{
+			float a = (low - origin) / direction, b = (high - origin) / direction;
+			entry = Math.Max(entry, Math.Min(a, b));
+			exit = Math.Min(exit, Math.Max(a, b));
 		}
 	}
 }
