@@ -8,7 +8,7 @@ public static class Host
 {
 	public static void Register()
 	{
-		Engine.Levels[0] = () => Make("logo").AddComponent<logo_hanled>();
+		Engine.Levels[0] = () => Make("logo").AddComponent<logo_handle>();
 		Engine.Levels[1] = Menu;
 		Engine.Levels[2] = Map;
 		for (int level = 1; level <= 3; level++)
@@ -81,7 +81,7 @@ public static class Host
 		menu.AddComponent<save>();
 		GameObject sound = Make("sound");
 		Make("music", parent: sound).AddComponent<AudioSource>();
-		menu.AddComponent<menu_hanled>().sound = sound;
+		menu.AddComponent<menu_handle>().sound = sound;
 		GameObject camera = Make("camera", 0, 0, "MainCamera");
 		camera.AddComponent<Camera>();
 		camera.AddComponent<Animator>();
@@ -93,7 +93,7 @@ public static class Host
 	{
 		GameObject game = Make("Game");
 		game.AddComponent<save>();
-		hanled_map map = game.AddComponent<hanled_map>();
+		handle_map map = game.AddComponent<handle_map>();
 		map.map_look = new GameObject[3];
 		map.map_select = new GameObject[3];
 		map.button_map = new GameObject[3];
@@ -113,10 +113,10 @@ public static class Host
 	{
 		GameObject game = Make("game");
 		game.AddComponent<save>();
-		game_hanled hanled = game.AddComponent<game_hanled>();
-		hanled.level = level;
-		hanled.type_bat = level;
-		hanled.time_create_bat = 2;
+		game_handle handle = game.AddComponent<game_handle>();
+		handle.level = level;
+		handle.type_bat = level;
+		handle.time_create_bat = 2;
 		GameObject cam = Make("cam", tag: "MainCamera");
 		cam.transform.position = new Vector3(4, 0, -10);
 		cam.AddComponent<Camera>();
@@ -124,8 +124,8 @@ public static class Host
 
 		GameObject sound = Make("sound");
 		Func<string, AudioSource> audio = name => Make(name, parent: sound).AddComponent<AudioSource>();
-		(hanled.sound, hanled.btn_on_sound, hanled.btn_off_sound) = (sound, Make("btn_on_sound"), Make("btn_off_sound"));
-		(hanled.sound_bat_die, hanled.sound_bat_ghost_die, hanled.sound_success, hanled.sound_bk) = (audio("sound_bat_die"), audio("sound_bat_ghost_die"), audio("sound_success"), audio("sound_bk"));
+		(handle.sound, handle.btn_on_sound, handle.btn_off_sound) = (sound, Make("btn_on_sound"), Make("btn_off_sound"));
+		(handle.sound_bat_die, handle.sound_bat_ghost_die, handle.sound_success, handle.sound_bk) = (audio("sound_bat_die"), audio("sound_bat_ghost_die"), audio("sound_success"), audio("sound_bk"));
 
 		Make("ground", 28, -4).AddComponent<BoxCollider2D>().size = new Vector2(120, 1);
 		GameObject player = Make("santa", 0, -3, "Player");
@@ -142,16 +142,16 @@ public static class Host
 		santa.bullet = Make("bullet");
 		santa.bullet.AddComponent<CircleCollider2D>().radius = 0.2f;
 		santa.bullet.AddComponent<bullet>().speed = 0.3f;
-		hanled.santas = player;
+		handle.santas = player;
 
-		hanled.bat = Make("bat", tag: "bat");
-		hanled.bat.AddComponent<CircleCollider2D>();
-		hanled.bat.AddComponent<bat>().ghost = Hidden(Make("ghost", parent: hanled.bat));
-		hanled.effect_bloods = Make("blood");
-		hanled.effect_bloods.AddComponent<effect_blood>();
+		handle.bat = Make("bat", tag: "bat");
+		handle.bat.AddComponent<CircleCollider2D>();
+		handle.bat.AddComponent<bat>().ghost = Hidden(Make("ghost", parent: handle.bat));
+		handle.effect_bloods = Make("blood");
+		handle.effect_bloods.AddComponent<effect_blood>();
 		Engine.Prefab(santa.bullet);
-		Engine.Prefab(hanled.bat);
-		Engine.Prefab(hanled.effect_bloods);
+		Engine.Prefab(handle.bat);
+		Engine.Prefab(handle.effect_bloods);
 
 		GameObject rat = Make("mouse", 12, -3);
 		rat.AddComponent<CircleCollider2D>();
@@ -172,8 +172,8 @@ public static class Host
 		Make("pastor", 56, -3).AddComponent<CircleCollider2D>();
 
 		Button("jump", 0).AddComponent<button_game>().satans = player;
-		(hanled.game_control, hanled.game_over, hanled.game_complete) = (Make("game_control"), Make("game_over"), Hidden(Make("game_complete")));
-		hanled.txtScore = Make("score").AddComponent<Text>();
+		(handle.game_control, handle.game_over, handle.game_complete) = (Make("game_control"), Make("game_over"), Hidden(Make("game_complete")));
+		handle.txtScore = Make("score").AddComponent<Text>();
 		Make("Canvas").AddComponent<fading>().picBlack = new Texture2D();
 	}
 }

@@ -22,12 +22,12 @@ public class bullet : MonoBehaviour {
         // Every hit on a living bat scores, even one that does not kill it.
         if(other.gameObject.tag == "bat" && other.gameObject.GetComponent<bat>().is_die == false ) {
             other.gameObject.GetComponent<bat>().die();
-            GameObject.Find("game").GetComponent<game_hanled>().add_score(1);
-            GameObject.Find("game").GetComponent<game_hanled>().effect_blood(transform.position);
+            GameObject.Find("game").GetComponent<game_handle>().add_score(1);
+            GameObject.Find("game").GetComponent<game_handle>().effect_blood(transform.position);
             Destroy(gameObject);
             // Destroy is deferred to the end of the frame, so this call still runs. It passes the
             // remaining hit_die, which is 0 once the bat died.
-            GameObject.Find("game").GetComponent<game_hanled>().play_sound_bat_die(other.gameObject.GetComponent<bat>().hit_die);
+            GameObject.Find("game").GetComponent<game_handle>().play_sound_bat_die(other.gameObject.GetComponent<bat>().hit_die);
         }
 
         // Snowmen and cars absorb bullets without scoring.
@@ -37,10 +37,10 @@ public class bullet : MonoBehaviour {
         //mouse
         if (other.gameObject.name == "mouse" && other.gameObject.GetComponent<mouse>().is_pause == false)
         {
-            GameObject.Find("game").GetComponent<game_hanled>().add_score(1);
-            GameObject.Find("game").GetComponent<game_hanled>().effect_blood(transform.position);
+            GameObject.Find("game").GetComponent<game_handle>().add_score(1);
+            GameObject.Find("game").GetComponent<game_handle>().effect_blood(transform.position);
             Destroy(gameObject);
-            GameObject.Find("game").GetComponent<game_hanled>().play_sound_bat_die(0);
+            GameObject.Find("game").GetComponent<game_handle>().play_sound_bat_die(0);
             other.gameObject.GetComponent<mouse>().die();
         }
     }

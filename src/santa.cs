@@ -92,7 +92,7 @@ public class santa : MonoBehaviour {
 
 			// Reaching the object named "pastor" completes the level and pauses Santa.
 			if(other.gameObject.name == "pastor"){
-				GameObject.Find ("game").GetComponent<game_hanled> ().game_completes ();
+				GameObject.Find ("game").GetComponent<game_handle> ().game_completes ();
 				is_pause = true;
 			}
 
@@ -115,7 +115,7 @@ public class santa : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Leaves the game-over flow to game_hanled.
+	/// Leaves the game-over flow to game_handle.
 	/// </summary>
 	void die(){
 		is_die = true;
@@ -125,7 +125,7 @@ public class santa : MonoBehaviour {
 		effect_snow.SetActive (false);
 		GetComponent<Animator> ().enabled = false;
 		GetComponent<SpriteRenderer> ().sprite = pic_santa_die;
-		GameObject.Find ("game").GetComponent<game_hanled> ().game_overs ();
+		GameObject.Find ("game").GetComponent<game_handle> ().game_overs ();
 	}
 
 	/// <summary>

@@ -76,7 +76,7 @@ public class LevelTests : GameTest
 			Assert.Equal("Score:" + (hit + 1), Find<Text>("score").text);
 		}
 		Assert.True(Shown("blood(Clone)"));
-		Assert.Equal(!muted, Find<game_hanled>("game").sound_bat_die.isPlaying);
+		Assert.Equal(!muted, Find<game_handle>("game").sound_bat_die.isPlaying);
 		Play("wait 1.5");
 		Assert.False(Shown("bat(Clone)"));
 		Play("wait 1");
@@ -121,7 +121,7 @@ public class LevelTests : GameTest
 	{
 		File.WriteAllText(SavePath, "{\"score\": 5}");
 		Load(level);
-		Find<game_hanled>("game").time_create_bat = 1000;
+		Find<game_handle>("game").time_create_bat = 1000;
 		Play("key A", "wait 1");
 		Assert.True(Find<mouse>("mouse").is_pause);
 		Play("wait 2.9", "key UpArrow", "wait 6.1");

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class menu_hanled : MonoBehaviour {
+public class menu_handle : MonoBehaviour {
 	player_socers pScore;
 	save saves;
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class hanled_map : MonoBehaviour {
+public class handle_map : MonoBehaviour {
 	save saves;
 	public Text txtScores;
 	public GameObject[] map_look;

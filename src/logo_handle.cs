@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-public class logo_hanled : MonoBehaviour {
+public class logo_handle : MonoBehaviour {
 	public float delaytimes=1;
 	// Use this for initialization
 

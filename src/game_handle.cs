@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class game_hanled : MonoBehaviour {
+public class game_handle : MonoBehaviour {
 	public GameObject bat;
 	public GameObject effect_bloods;
 	public int type_bat = 1;
