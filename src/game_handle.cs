@@ -17,7 +17,7 @@ public class game_handle : MonoBehaviour {
 	public AudioSource sound_bat_ghost_die;
 	public AudioSource sound_success;
 	public AudioSource sound_bk;
-	player_socers pScore;
+	player_scores pScore;
 	public int level;
 	private save saves;
 
@@ -33,13 +33,13 @@ public class game_handle : MonoBehaviour {
 		saves = GetComponent<save>();
 		game_control.SetActive (true);
 		game_over.SetActive (false);
-		if (saves.read_socers () == null) {
-			pScore = new player_socers();
+		if (saves.read_scores () == null) {
+			pScore = new player_scores();
 			numbe_score = 0;
 		}else{
-			// read_socers returns either null or a list holding exactly one record, so index 0 is
+			// read_scores returns either null or a list holding exactly one record, so index 0 is
 			// safe here.
-			pScore = (player_socers)saves.read_socers()[0];
+			pScore = (player_scores)saves.read_scores()[0];
 			numbe_score = pScore.score;
 		}
 
@@ -134,7 +134,7 @@ public class game_handle : MonoBehaviour {
 			saves.write_open_level(level + 1);
 			saves.write_level(level + 1);
 		}
-		saves.write_socer (numbe_score);
+		saves.write_score (numbe_score);
 		sound_bk.Stop ();
 		sound_success.Play ();
 	}

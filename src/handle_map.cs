@@ -10,7 +10,7 @@ public class handle_map : MonoBehaviour {
 	public GameObject sound;
 	public GameObject btn_on_sound;
 	public GameObject btn_off_sound;
-	player_socers ps = new player_socers();
+	player_scores ps = new player_scores();
 	/// <summary>
 	/// Locks every map and disables its button first, then unlocks from the saved record.
 	/// </summary>
@@ -21,12 +21,12 @@ public class handle_map : MonoBehaviour {
 			button_map [i].GetComponent<CircleCollider2D> ().enabled = false;
 		}
 		saves = GetComponent<save>();
-		if (saves.read_socers () == null) {
+		if (saves.read_scores () == null) {
 
 			ps.level = 1;
 			
 		}else{
-			ps = (player_socers)saves.read_socers ()[0];
+			ps = (player_scores)saves.read_scores ()[0];
 			txtScores.GetComponent<Text>().text = "Scores:" + ps.score;
 			Debug.Log("level" + ps.open_level);
 		}

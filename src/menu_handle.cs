@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class menu_handle : MonoBehaviour {
-	player_socers pScore;
+	player_scores pScore;
 	save saves;
 
 	public GameObject sound ;
@@ -11,10 +11,10 @@ public class menu_handle : MonoBehaviour {
 	/// </summary>
 	void Awake(){
 		saves = GetComponent<save>();
-		if (saves.read_socers () == null) {
-			pScore = new player_socers();
+		if (saves.read_scores () == null) {
+			pScore = new player_scores();
 		}else{
-			pScore = (player_socers)saves.read_socers()[0];
+			pScore = (player_scores)saves.read_scores()[0];
 		}
 
 		if (pScore.mute_sound) {

@@ -3,17 +3,17 @@ using System.Collections;
 using System.IO;
 
 /// <summary>
-/// Keeps one player_socers in memory and saves it as JSON under persistentDataPath.
+/// Keeps one player_scores in memory and saves it as JSON under persistentDataPath.
 /// </summary>
 public class save : MonoBehaviour {
-	player_socers player;
+	player_scores player;
 	private string filename = "savedGame4.gd";
 	// Use this for initialization
 	void Awake () {
-		if (read_socers() == null) {
-			player = new player_socers();
+		if (read_scores() == null) {
+			player = new player_scores();
 		}else{
-			player = (player_socers)read_socers()[0];
+			player = (player_scores)read_scores()[0];
 
 		}
 	}
@@ -22,26 +22,26 @@ public class save : MonoBehaviour {
 	/// Adds the given value to the stored total, so the saved score builds up over runs rather than
 	/// holding the best one.
 	/// </summary>
-	public void write_socer(int best_score){
+	public void write_score(int best_score){
 		player.score = player.score + best_score;
 
 		File.WriteAllText (Application.persistentDataPath + "/" + filename, JsonUtility.ToJson (player));
 		// After each write the record is read back, so memory always matches the file.
-		player = (player_socers)read_socers()[0];
+		player = (player_scores)read_scores()[0];
 	}
 
 	public void write_mute_sound(bool mute_sound){
 		player.mute_sound = mute_sound;
 		
 		File.WriteAllText (Application.persistentDataPath + "/" + filename, JsonUtility.ToJson (player));
-		player = (player_socers)read_socers()[0];
+		player = (player_scores)read_scores()[0];
 	}
 
 	public void write_level(int levels){
 		player.level = levels;
 		
 		File.WriteAllText (Application.persistentDataPath + "/" + filename, JsonUtility.ToJson (player));
-		player = (player_socers)read_socers()[0];
+		player = (player_scores)read_scores()[0];
 	}
 
 	/// <summary>
@@ -53,18 +53,18 @@ public class save : MonoBehaviour {
 			
 			File.WriteAllText (Application.persistentDataPath + "/" + filename, JsonUtility.ToJson (player));
 		}
-		player = (player_socers)read_socers()[0];
+		player = (player_scores)read_scores()[0];
 	}
 	/// <summary>
 	/// Returns null when the file is missing or fails to parse as a record, otherwise a list with
 	/// one record.
 	/// </summary>
-	public ArrayList read_socers(){
+	public ArrayList read_scores(){
 		ArrayList savedPlayers = new ArrayList();
 		if (File.Exists (Application.persistentDataPath + "/" + filename)) {
-			player_socers loaded;
+			player_scores loaded;
 			try {
-				loaded = JsonUtility.FromJson<player_socers> (File.ReadAllText (Application.persistentDataPath + "/" + filename));
+				loaded = JsonUtility.FromJson<player_scores> (File.ReadAllText (Application.persistentDataPath + "/" + filename));
 			} catch (System.ArgumentException) {
 				return null;
 			}

@@ -41,8 +41,8 @@ public abstract class GameTest
 
 	protected static string SavePath { get { return Path.Combine(Application.persistentDataPath, "savedGame4.gd"); } }
 
-	protected static player_socers Saved()
+	protected static player_scores Saved()
 	{
-		return JsonUtility.FromJson<player_socers>(File.ReadAllText(SavePath));
+		return JsonUtility.FromJson<player_scores>(File.ReadAllText(SavePath));
 	}
 }

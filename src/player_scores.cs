@@ -3,7 +3,7 @@ using UnityEngine;
 /// JsonUtility needs Serializable to write these public fields.
 /// </summary>
 [System.Serializable]
-public class player_socers {
+public class player_scores {
 	public int score;
 	public bool mute_sound;
 	/// <summary>
