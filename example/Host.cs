@@ -171,7 +171,7 @@ public static class Host
 		carpoint.AddComponent<oto>().car = car;
 		Make("pastor", 56, -3).AddComponent<CircleCollider2D>();
 
-		Button("jump", 0).AddComponent<button_game>().satans = player;
+		Button("jump", 0).AddComponent<button_game>().santas = player;
 		(handle.game_control, handle.game_over, handle.game_complete) = (Make("game_control"), Make("game_over"), Hidden(Make("game_complete")));
 		handle.txtScore = Make("score").AddComponent<Text>();
 		Make("Canvas").AddComponent<fading>().picBlack = new Texture2D();

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class button_game : MonoBehaviour {
 
-	public GameObject satans;
+	public GameObject santas;
 	// Use this for initialization
 	void Start () {
 	
@@ -14,9 +14,9 @@ public class button_game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Needs a collider on this object; releasing over it makes satans jump.
+	/// Needs a collider on this object; releasing over it makes santas jump.
 	/// </summary>
 	void OnMouseUp() {
-		satans.GetComponent<santa>().jump();
+		santas.GetComponent<santa>().jump();
 	}
 }
