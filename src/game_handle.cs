@@ -8,7 +8,7 @@ public class game_handle : MonoBehaviour {
 	public float time_create_bat;
 	public float count_time_create_bat;
 	public Text txtScore;
-	public int numbe_score;
+	public int number_score;
 	public GameObject game_control;
 	public GameObject game_over;
 	public GameObject santas;
@@ -35,15 +35,15 @@ public class game_handle : MonoBehaviour {
 		game_over.SetActive (false);
 		if (saves.read_scores () == null) {
 			pScore = new player_scores();
-			numbe_score = 0;
+			number_score = 0;
 		}else{
 			// read_scores returns either null or a list holding exactly one record, so index 0 is
 			// safe here.
 			pScore = (player_scores)saves.read_scores()[0];
-			numbe_score = pScore.score;
+			number_score = pScore.score;
 		}
 
-		txtScore.text = "Scores:" + numbe_score;
+		txtScore.text = "Scores:" + number_score;
 
 		if (pScore.mute_sound) {
 			sound.SetActive (false);
@@ -87,8 +87,8 @@ public class game_handle : MonoBehaviour {
 	}
 
 	public void add_score(int score_n){
-		numbe_score += score_n;
-		txtScore.GetComponent<Text> ().text = "Score:" + numbe_score;
+		number_score += score_n;
+		txtScore.GetComponent<Text> ().text = "Score:" + number_score;
 	}
 
 	public void effect_blood(Vector3 positions){
@@ -117,7 +117,7 @@ public class game_handle : MonoBehaviour {
 		santas.GetComponent<santa> ().reset ();
 		game_over.SetActive (false); 
 		game_control.SetActive (true);
-		numbe_score = 0;
+		number_score = 0;
 		add_score (0);
 	}
 
@@ -134,7 +134,7 @@ public class game_handle : MonoBehaviour {
 			saves.write_open_level(level + 1);
 			saves.write_level(level + 1);
 		}
-		saves.write_score (numbe_score);
+		saves.write_score (number_score);
 		sound_bk.Stop ();
 		sound_success.Play ();
 	}
