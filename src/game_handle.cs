@@ -152,7 +152,7 @@ public class game_handle : MonoBehaviour {
 		}
 	}
 
-	public void off_on_sound(bool is_activer){
-		saves.write_mute_sound (is_activer);
+	public void off_on_sound(bool mute_sound){
+		saves.write_mute_sound (mute_sound);
 	}
 }

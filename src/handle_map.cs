@@ -49,8 +49,8 @@ public class handle_map : MonoBehaviour {
 			btn_off_sound.SetActive (true);
 		}
 	}
-	public void off_on_sound(bool is_activer){
-		saves.write_mute_sound (is_activer);
+	public void off_on_sound(bool mute_sound){
+		saves.write_mute_sound (mute_sound);
 	}
 
 }

@@ -22,8 +22,8 @@ public class save : MonoBehaviour {
 	/// Adds the given value to the stored total, so the saved score builds up over runs rather than
 	/// holding the best one.
 	/// </summary>
-	public void write_score(int best_score){
-		player.score = player.score + best_score;
+	public void write_score(int score){
+		player.score = player.score + score;
 
 		File.WriteAllText (Application.persistentDataPath + "/" + filename, JsonUtility.ToJson (player));
 		// After each write the record is read back, so memory always matches the file.
