@@ -20,8 +20,8 @@ public class bat : MonoBehaviour {
             // at double speed, until it leaves the bottom edge.
             transform.Translate(Vector3.up * (speed * 2) * Time.deltaTime);
         }
-        Vector3 d = Camera.main.WorldToScreenPoint(transform.position);
-        if(d.x<0 || d.y<0) {
+        Vector3 pos_screen = Camera.main.WorldToScreenPoint(transform.position);
+        if(pos_screen.x<0 || pos_screen.y<0) {
             Destroy(gameObject);
         }
 	}

@@ -9,8 +9,8 @@ public class bullet : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        Vector3 d = Camera.main.WorldToScreenPoint(transform.position);
-        if (d.x > Screen.width) {
+        Vector3 pos_screen = Camera.main.WorldToScreenPoint(transform.position);
+        if (pos_screen.x > Screen.width) {
             Destroy(gameObject);
         }
 
